@@ -24,6 +24,10 @@ namespace FreeLayout
 		    StringBuilder fs, 
 		    uint fs_size);
         public String Placeholder = "";
+        /// <summary>
+        /// Version shown after a valid registration, from clsConst.version (10 gives 1.0).
+        /// </summary>
+        public static int verHi = clsConst.version / 10, verLow = clsConst.version % 10;
         
         /// <summary>
         /// Выдать значения:
@@ -254,11 +258,11 @@ namespace FreeLayout
             String volumeSn = "";
             // First two characters of the system folder, e.g. "C:" from "C:\Windows\system32",
             // which is the form Win32_LogicalDisk.Name uses.
-            string systemDir = Environment.GetFolderPath(Environment.SpecialFolder.System).Substring(0, 2);
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(
-                "SELECT * FROM Win32_LogicalDisk Where Name = '" + systemDir + "'");
             try
             {
+                string systemDir = Environment.GetFolderPath(Environment.SpecialFolder.System).Substring(0, 2);
+                ManagementObjectSearcher mos = new ManagementObjectSearcher(
+                    "SELECT * FROM Win32_LogicalDisk Where Name = '" + systemDir + "'");
                 foreach (ManagementObject mb in mos.Get())
                 {
                     // VolumeSerialNumber is a hex string such as "1A2B3C4D", which getSer parses

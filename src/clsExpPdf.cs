@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
+using System.IO;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 
@@ -49,7 +50,9 @@ namespace FreeLayout
                      Image img = listImg[i];
                      Rectangle rect = listRectang[i];
                      XRect xRec = new XRect(rect.X, rect.Y, rect.Width, rect.Height);
-                     xGraph.DrawImage(img, xRec);
+                     MemoryStream pngStream = new MemoryStream();
+                     img.Save(pngStream, System.Drawing.Imaging.ImageFormat.Png);
+                     xGraph.DrawImage(XImage.FromStream(pngStream), xRec);
                 }
 
                 //v nedovereni pridaj vodoznak

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 using System.Drawing;
 
 
@@ -44,9 +45,11 @@ namespace FreeLayout
         {
             string wmark = clsConst.WatermarkText;
             int sizeF = 14;
-            XFont wmfont = new Font("arial", sizeF, FontStyle.Bold, GraphicsUnit.World);
+            // The Core build of PDFsharp finds fonts only through a resolver, set once.
+            if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new clsFontResolver();
+            XFont wmfont = new XFont("arial", sizeF, XFontStyleEx.Bold);
             XSize wtxtsize = g.MeasureString(wmark, wmfont);
-            SolidBrush wmbrush = new SolidBrush(Color.FromArgb(100, 192, 192, 192));
+            XSolidBrush wmbrush = new XSolidBrush(XColor.FromArgb(100, 192, 192, 192));
             //pozicia vodoznaku;
             int maxX = (int)(rectWm.Width / wtxtsize.Width + 1);
             int maxY = (int)(rectWm.Height / wtxtsize.Height * 5 + 1);

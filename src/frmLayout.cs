@@ -580,7 +580,7 @@ namespace FreeLayout
                         string dontTouchMeExt = ".png";
                         string dirFoPdf = Path.GetDirectoryName(openFileDialog1.FileName);
                         string fileFoPdf = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
-                        string savedPDF = dirFoPdf + @"\" + fileFoPdf + dontTouchMeExt;
+                        string savedPDF = Path.Combine(dirFoPdf, fileFoPdf + dontTouchMeExt);
 
                         frmConvPdfOpt frmCPO = new frmConvPdfOpt(openFileDialog1.FileName, savedPDF);
                         frmCPO.ShowDialog();
@@ -642,6 +642,8 @@ namespace FreeLayout
             // Example: 827 at 96 DPI gives 827 / 1.0417 = 794 px.
             pgSetPaperW = (int)pageSet.PrintableArea.Width;
             pgSetPaperH = (int)pageSet.PrintableArea.Height;
+            // Mono leaves PrintableArea empty; PaperSize is in the same hundredths of an inch, portrait.
+            if (pageSet.PrintableArea.IsEmpty) { pgSetPaperW = pageSet.PaperSize.Width; pgSetPaperH = pageSet.PaperSize.Height; }
             paperPixX = (int)Math.Round(pgSetPaperW / koef100InchPixX, 0);
             paperPixY = (int)Math.Round(pgSetPaperH / koef100InchPixY, 0);
             // In landscape the panel swaps width and height, so every later coefficient must
@@ -1369,10 +1371,10 @@ namespace FreeLayout
             int width1 = pgSetPaperW /100 * dpiX;
             int height1 = pgSetPaperH / 100 * dpiY;
             Bitmap bmp;
-            // A 16-bit RGB bitmap keeps memory down at printer resolution, at the cost of colour
-            // depth.
-            if (pageSet.Landscape) bmp = new Bitmap(height1, width1, PixelFormat.Format16bppRgb555);
-                else bmp = new Bitmap(width1, height1, PixelFormat.Format16bppRgb555);
+            // A 24-bit RGB bitmap without alpha keeps memory down at printer resolution; libgdiplus
+            // cannot draw on a 16-bit one.
+            if (pageSet.Landscape) bmp = new Bitmap(height1, width1, PixelFormat.Format24bppRgb);
+                else bmp = new Bitmap(width1, height1, PixelFormat.Format24bppRgb);
             bmp.SetResolution(dpiX, dpiY);
 
             decimal koef, koef2;

@@ -1,0 +1,72 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using Xunit;
+
+namespace FreeLayout.Tests
+{
+    public class BuildTests
+    {
+        static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fl-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void CopiedPictureIsPastedWithItsImage()
+        {
+            PictureBox pb = new PictureBox { Location = new Point(12, 34), Size = new Size(56, 78), Image = new Bitmap(20, 10) };
+            ControlFactory.CopyCtrl2ClipBoard(pb);
+            PictureBox pasted = ControlFactory.GetCtrlFromClipBoard() as PictureBox;
+            Assert.Equal(new Rectangle(12, 34, 56, 78), pasted.Bounds);
+            Assert.Equal(new Size(20, 10), pasted.Image.Size);
+        }
+
+        [Fact]
+        public void PdfPagesBecomeNumberedPngs()
+        {
+            string dir = NewDir(), pdf = Path.Combine(dir, "doc.pdf");
+            PdfDocument doc = new PdfDocument();
+            doc.AddPage();
+            doc.AddPage();
+            doc.Save(pdf);
+            frmConvPdfOpt frm = new frmConvPdfOpt(pdf, Path.Combine(dir, "doc.png"));
+            frm.Show();
+            UI.Call(frm, "btnReadPdf_Click", null, null);
+            Assert.True(File.Exists(Path.Combine(dir, "doc1.png")));
+            Assert.True(File.Exists(Path.Combine(dir, "doc2.png")));
+            Assert.False(File.Exists(Path.Combine(dir, "doc3.png")));
+        }
+
+        [Fact]
+        public void FailedConversionShowsProblem()
+        {
+            string dir = NewDir(), bad = Path.Combine(dir, "bad.pdf");
+            File.WriteAllText(bad, "no pdf");
+            Properties.Settings.Default.language = 0;
+            frmConvPdfOpt frm = new frmConvPdfOpt(bad, Path.Combine(dir, "bad.png"));
+            frm.Show();
+            UI.Seen.Clear();
+            UI.CloseDialog();
+            UI.Call(frm, "btnReadPdf_Click", null, null);
+            Assert.Equal("Conversion of PDF document|File conversion problem.", UI.Seen[0]);
+        }
+
+        [Fact]
+        public void PdfWatermarkHoldsItsText()
+        {
+            string pdf = Path.Combine(NewDir(), "wm.pdf");
+            PdfDocument doc = new PdfDocument();
+            PdfPage page = doc.AddPage();
+            new clsRoutines().XmakeWm(new Size(595, 842), XGraphics.FromPdfPage(page));
+            doc.Save(pdf);
+            Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains(clsConst.WatermarkText.Trim(), p.StandardOutput.ReadToEnd());
+        }
+    }
+}
