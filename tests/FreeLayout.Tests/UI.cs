@@ -19,7 +19,7 @@ namespace FreeLayout.Tests
         {
             Application.Idle += delegate
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     if (answers.Count > 0 && answers.Peek()(f)) answers.Dequeue();
             };
         }
@@ -31,6 +31,23 @@ namespace FreeLayout.Tests
         public static void CloseDialog()
         {
             OnDialog(f => { Seen.Add(f.Text + "|" + Get(f, "msgbox_text")); f.Close(); return true; });
+        }
+
+        /// <summary>Answers the next file dialog with a path (and a filter, counted from 1).</summary>
+        public static void AnswerFile(string path, int filterIndex = 1)
+        {
+            DateTime? seen = null;
+            OnDialog(f =>
+            {
+                // Mono's dialog deadlocks when closed while its thumbnail thread still runs.
+                seen = seen ?? DateTime.Now;
+                if (DateTime.Now - seen < TimeSpan.FromSeconds(1)) return false;
+                ComboBox[] boxes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToArray();
+                boxes.First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filterIndex - 1;
+                boxes.First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                return true;
+            });
         }
 
         /// <summary>Starts the main window as Program.Main does, the registration form closed.</summary>
