@@ -1095,16 +1095,15 @@ namespace FreeLayout
         {
             if (selectedPb != null)
             {
-                // This is integer division before the decimal cast, so the factor is a whole
-                // number. Example: 827 / 794 gives 1.
-                decimal koef1 = Math.Round((decimal)(pgSetPaperW / pnlPaper.Width), 5);
-                decimal koef2 = Math.Round((decimal)(pgSetPaperH / pnlPaper.Height), 5);
-                // Paper hundredths of an inch divided by display DPI, times 2.54, gives the
-                // labels' shown value.
-                int newLeft = (int)Math.Round(selectedPb.Left * koef1 / (decimal)dpiXdisp * (decimal)2.54, 0);
-                int newTop = (int)Math.Round(selectedPb.Top * koef2 / (decimal)dpiYdisp * (decimal)2.54, 0);
-                int newWidth = (int)Math.Round(selectedPb.Width * koef1 / (decimal)dpiXdisp * (decimal)2.54, 0);
-                int newHeight = (int)Math.Round(selectedPb.Height * koef2 / (decimal)dpiXdisp * (decimal)2.54, 0);
+                // Paper pixels / panel pixels maps any zoom back to 100 %, the paper's sides swapped
+                // in landscape like the panel (as in printDocument1_PrintPage).
+                decimal koef1 = Math.Round((decimal)(pageSet.Landscape ? paperPixY : paperPixX) / pnlPaper.Width, 5);
+                decimal koef2 = Math.Round((decimal)(pageSet.Landscape ? paperPixX : paperPixY) / pnlPaper.Height, 5);
+                // Pixels at 100 % divided by display DPI are inches; times 25.4 gives millimetres.
+                int newLeft = (int)Math.Round(selectedPb.Left * koef1 / (decimal)dpiXdisp * (decimal)25.4, 0);
+                int newTop = (int)Math.Round(selectedPb.Top * koef2 / (decimal)dpiYdisp * (decimal)25.4, 0);
+                int newWidth = (int)Math.Round(selectedPb.Width * koef1 / (decimal)dpiXdisp * (decimal)25.4, 0);
+                int newHeight = (int)Math.Round(selectedPb.Height * koef2 / (decimal)dpiXdisp * (decimal)25.4, 0);
                 tbLocation.Text = string.Format("{0}, {1}", newLeft, newTop);
                 tbSize.Text = string.Format("{0}, {1}", newWidth, newHeight);
             }

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -51,7 +50,7 @@ namespace FreeLayout.Tests
             Properties.Settings.Default.language = 0;
             frmConvPdfOpt frm = new frmConvPdfOpt(bad, Path.Combine(dir, "bad.png"));
             frm.Show();
-            UI.Seen.Clear();
+            UI.Reset();
             UI.CloseDialog();
             UI.Call(frm, "btnReadPdf_Click", null, null);
             Assert.Equal("Conversion of PDF document|File conversion problem.", UI.Seen[0]);
@@ -65,8 +64,7 @@ namespace FreeLayout.Tests
             PdfPage page = doc.AddPage();
             new clsRoutines().XmakeWm(new Size(595, 842), XGraphics.FromPdfPage(page));
             doc.Save(pdf);
-            Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Contains(clsConst.WatermarkText.Trim(), p.StandardOutput.ReadToEnd());
+            Assert.Contains(clsConst.WatermarkText.Trim(), UI.PdfText(pdf));
         }
     }
 }

@@ -5,7 +5,7 @@ namespace FreeLayout.Tests
 {
     public class DefendTests
     {
-        static T Ctl<T>(Form f, string name) where T : Control { return (T)UI.Get(f, name); }
+        
 
         [Fact]
         public void RegistrationShowsMachineCodeAndRefusesWrongOrEmptyCode()
@@ -13,18 +13,18 @@ namespace FreeLayout.Tests
             Properties.Settings.Default.language = 0;
             frmRegistr frm = new frmRegistr(2);
             frm.Show();
-            Assert.Equal(new clsDefend().getSerModLess(), Ctl<TextBox>(frm, "tbQuest").Text);
-            Ctl<TextBox>(frm, "tbAnsw").Text = "0123456789ABCDEF";
-            Ctl<Button>(frm, "btnReg").PerformClick();
-            Assert.Equal("DEMO", Ctl<Label>(frm, "lblDmOk").Text);
+            Assert.Equal(new clsDefend().getSerModLess(), UI.Ctl<TextBox>(frm, "tbQuest").Text);
+            UI.Ctl<TextBox>(frm, "tbAnsw").Text = "0123456789ABCDEF";
+            UI.Ctl<Button>(frm, "btnReg").PerformClick();
+            Assert.Equal("DEMO", UI.Ctl<Label>(frm, "lblDmOk").Text);
             Assert.Equal("0123456789ABCDEF", Properties.Settings.Default.RegC);
 
-            UI.Seen.Clear();
+            UI.Reset();
             UI.CloseDialog();
-            Ctl<TextBox>(frm, "tbAnsw").Text = "";
-            Ctl<Button>(frm, "btnReg").PerformClick();
+            UI.Ctl<TextBox>(frm, "tbAnsw").Text = "";
+            UI.Ctl<Button>(frm, "btnReg").PerformClick();
             Assert.Equal("Registration|Registration code is empty", UI.Seen[0]);
-            frm.Close();
+            UI.Close(frm);
         }
 
         [Fact]

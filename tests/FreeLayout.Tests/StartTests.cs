@@ -13,7 +13,7 @@ namespace FreeLayout.Tests
             Assert.Equal("Print Layout", frm.Text);
             Assert.Equal("Paper: A4, 210 mm x 297 mm, orientation portrait", ((Label)UI.Get(frm, "lblPaper")).Text);
             Assert.True(((Panel)UI.Get(frm, "pnlPaper")).Width > 700);
-            frm.Close();
+            UI.Close(frm);
         }
     }
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -26,6 +29,13 @@ namespace FreeLayout.Tests
 
         /// <summary>Answers the next modal dialog for which answer returns true.</summary>
         public static void OnDialog(Func<Form, bool> answer) { answers.Enqueue(answer); }
+
+        /// <summary>Forgets the dialogs seen and any answer a failed test left.</summary>
+        public static void Reset()
+        {
+            Seen.Clear();
+            answers.Clear();
+        }
 
         /// <summary>Closes the next modal dialog, keeping its title and message.</summary>
         public static void CloseDialog()
@@ -54,12 +64,75 @@ namespace FreeLayout.Tests
         public static frmLayout Start()
         {
             Properties.Settings.Default.language = 0;
-            Seen.Clear();
+            Reset();
             CloseDialog();
             frmLayout frm = new frmLayout();
             frm.Show();
             return frm;
         }
+
+        /// <summary>A folder with a 400 x 300 picture, white but for a red square.</summary>
+        public static string NewPicture()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fl-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Bitmap bmp = new Bitmap(400, 300);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Red, 0, 0, 100, 100);
+            }
+            bmp.Save(Path.Combine(dir, "pic.png"));
+            return Path.Combine(dir, "pic.png");
+        }
+
+        /// <summary>Adds the picture through the open button, at page size A6.</summary>
+        public static PictureBox AddPicture(frmLayout frm, string path, bool white2Transp = false)
+        {
+            AnswerFile(path);
+            OnDialog(f =>
+            {
+                ((ComboBox)Get(f, "cmbFormats")).SelectedIndex = 6;
+                ((CheckBox)Get(f, "chbWhite2Transp")).Checked = white2Transp;
+                f.Close();
+                return true;
+            });
+            ((Button)Get(frm, "btnSubor")).PerformClick();
+            return ((Panel)Get(frm, "pnlPaper")).Controls.OfType<PictureBox>().First();
+        }
+
+        /// <summary>Closes a form as its close box does, then lets the messages left for its
+        /// windows pass before the next test opens its own.</summary>
+        public static void Close(Form frm)
+        {
+            frm.Close();
+            Application.DoEvents();
+        }
+
+        /// <summary>Selects a picture as a left click does.</summary>
+        public static void Select(frmLayout frm, PictureBox pb)
+        {
+            MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+            Call(frm, "pb_MouseDown", pb, left);
+            Call(frm, "pb_MouseUp", pb, left);
+        }
+
+        /// <summary>Clicks the button with this text anywhere in a dialog.</summary>
+        public static bool Click(Control c, string text)
+        {
+            Button b = c as Button;
+            if (b != null && b.Text == text) { b.PerformClick(); return true; }
+            return c.Controls.Cast<Control>().Any(k => Click(k, text));
+        }
+
+        /// <summary>The text of a PDF file, read by poppler's pdftotext.</summary>
+        public static string PdfText(string pdf)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(psi)) return p.StandardOutput.ReadToEnd();
+        }
+
+        public static T Ctl<T>(object o, string name) { return (T)Get(o, name); }
 
         public static object Get(object o, string name)
         {
