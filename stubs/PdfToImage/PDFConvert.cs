@@ -21,7 +21,6 @@ namespace PdfToImage
         /// <summary>Renders the pages of pdfFile into outputFile; false when Ghostscript fails.</summary>
         public bool Convert(string pdfFile, string outputFile)
         {
-            if (!File.Exists(pdfFile)) return false;
             if (OutputToMultipleFile)
                 outputFile = Path.Combine(Path.GetDirectoryName(outputFile),
                     Path.GetFileNameWithoutExtension(outputFile) + "%d" + Path.GetExtension(outputFile));

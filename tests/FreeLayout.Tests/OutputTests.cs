@@ -19,7 +19,7 @@ namespace FreeLayout.Tests
             int before = Directory.Exists(pdfDir) ? Directory.GetFiles(pdfDir).Length : 0;
             frmLayout frm = UI.Start();
             UI.AddPicture(frm, UI.NewPicture());
-            ((Button)UI.Get(frm, "btnPrint")).PerformClick();
+            UI.Ctl<Button>(frm, "btnPrint").PerformClick();
             for (int i = 0; i < 60 && (!Directory.Exists(pdfDir) || Directory.GetFiles(pdfDir).Length == before); i++) Thread.Sleep(500);
             Assert.Equal(before + 1, Directory.GetFiles(pdfDir).Length);
             UI.Close(frm);
@@ -32,7 +32,7 @@ namespace FreeLayout.Tests
             frmLayout frm = UI.Start();
             UI.AddPicture(frm, pic);
             UI.AnswerFile(png);
-            ((Button)UI.Get(frm, "btnImgExp")).PerformClick();
+            UI.Ctl<Button>(frm, "btnImgExp").PerformClick();
             using (Bitmap sheet = new Bitmap(png))
             {
                 Assert.True(sheet.Width >= 8 * 72 && sheet.Height > sheet.Width);

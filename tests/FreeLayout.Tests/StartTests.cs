@@ -11,8 +11,8 @@ namespace FreeLayout.Tests
             frmLayout frm = UI.Start();
             Assert.StartsWith("Registration|", UI.Seen[0]);
             Assert.Equal("Print Layout", frm.Text);
-            Assert.Equal("Paper: A4, 210 mm x 297 mm, orientation portrait", ((Label)UI.Get(frm, "lblPaper")).Text);
-            Assert.True(((Panel)UI.Get(frm, "pnlPaper")).Width > 700);
+            Assert.Equal("Paper: A4, 210 mm x 297 mm, orientation portrait", UI.Ctl<Label>(frm, "lblPaper").Text);
+            Assert.True(UI.Ctl<Panel>(frm, "pnlPaper").Width > 700);
             UI.Close(frm);
         }
     }

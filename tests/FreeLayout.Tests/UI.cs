@@ -43,8 +43,8 @@ namespace FreeLayout.Tests
             OnDialog(f => { Seen.Add(f.Text + "|" + Get(f, "msgbox_text")); f.Close(); return true; });
         }
 
-        /// <summary>Answers the next file dialog with a path (and a filter, counted from 1).</summary>
-        public static void AnswerFile(string path, int filterIndex = 1)
+        /// <summary>Answers the next file dialog with a path.</summary>
+        public static void AnswerFile(string path)
         {
             DateTime? seen = null;
             OnDialog(f =>
@@ -52,9 +52,7 @@ namespace FreeLayout.Tests
                 // Mono's dialog deadlocks when closed while its thumbnail thread still runs.
                 seen = seen ?? DateTime.Now;
                 if (DateTime.Now - seen < TimeSpan.FromSeconds(1)) return false;
-                ComboBox[] boxes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ToArray();
-                boxes.First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filterIndex - 1;
-                boxes.First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
                 f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                 return true;
             });
@@ -82,8 +80,9 @@ namespace FreeLayout.Tests
                 g.Clear(Color.White);
                 g.FillRectangle(Brushes.Red, 0, 0, 100, 100);
             }
-            bmp.Save(Path.Combine(dir, "pic.png"));
-            return Path.Combine(dir, "pic.png");
+            string pic = Path.Combine(dir, "pic.png");
+            bmp.Save(pic);
+            return pic;
         }
 
         /// <summary>Adds the picture through the open button, at page size A6.</summary>
@@ -92,13 +91,13 @@ namespace FreeLayout.Tests
             AnswerFile(path);
             OnDialog(f =>
             {
-                ((ComboBox)Get(f, "cmbFormats")).SelectedIndex = 6;
-                ((CheckBox)Get(f, "chbWhite2Transp")).Checked = white2Transp;
+                Ctl<ComboBox>(f, "cmbFormats").SelectedIndex = 6;
+                Ctl<CheckBox>(f, "chbWhite2Transp").Checked = white2Transp;
                 f.Close();
                 return true;
             });
-            ((Button)Get(frm, "btnSubor")).PerformClick();
-            return ((Panel)Get(frm, "pnlPaper")).Controls.OfType<PictureBox>().First();
+            Ctl<Button>(frm, "btnSubor").PerformClick();
+            return Ctl<Panel>(frm, "pnlPaper").Controls.OfType<PictureBox>().First();
         }
 
         /// <summary>Closes a form as its close box does, then lets the messages left for its
