@@ -774,8 +774,9 @@ namespace FreeLayout
                 case MouseButtons.Left: //Запоминаем координаты нажатия для дальнейшего перемещения и устанавливаем флаг canMove            
 
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.SizeAll;
+                    // The border is set in pb_Click: under Mono a border change makes the window
+                    // anew, and one made while the button is down misses the release.
                     selectedPb = sender as PictureBox;
-                    selectedPb.BorderStyle = BorderStyle.FixedSingle;
                     addResizeSymbol();
                     btnSetEnable(true);
                     pointMove = e.Location;
@@ -819,6 +820,11 @@ namespace FreeLayout
                 selectedPb = sender as PictureBox;
                 selectedPb.BorderStyle = BorderStyle.FixedSingle;
                 addResizeSymbol();
+                // A window made anew goes on top of its siblings; this gives the screen back the
+                // order of pnlPaper.Controls, which print and export follow.
+                Control[] order = new Control[pnlPaper.Controls.Count];
+                pnlPaper.Controls.CopyTo(order, 0);
+                for (int i = order.Length - 1; i >= 0; i--) order[i].BringToFront();
             }
         }
 
@@ -913,6 +919,8 @@ namespace FreeLayout
                 }
                 pnlPaper.Controls.Remove(selectedPb);
                 img1.Dispose();
+                // The removed picture is no longer selected, so rotate and crop do not touch it.
+                selectedPb = null;
                 try
                 {
                     if (File.Exists(fileToDelte)) File.Delete(fileToDelte);
@@ -963,19 +971,19 @@ namespace FreeLayout
             decimal koef, koef2;
             if (pageSet.Landscape)
             {
-                // The factor is paper pixels / panel pixels, which maps any zoom back to 100 %. In
+                // The factor is paper hundredths of an inch / panel pixels, at any zoom. In
                 // landscape the paper sides are swapped to match the swapped panel.
-                koef = Math.Round((decimal)paperPixY / (decimal)pnlPaper.Width, 5);
-                koef2 = Math.Round((decimal)paperPixX / (decimal)pnlPaper.Height, 5);
+                koef = Math.Round((decimal)pgSetPaperH / (decimal)pnlPaper.Width, 5);
+                koef2 = Math.Round((decimal)pgSetPaperW / (decimal)pnlPaper.Height, 5);
             }
             else
             {
-                koef = Math.Round((decimal)paperPixX / (decimal)pnlPaper.Width, 5);
-                koef2 = Math.Round((decimal)paperPixY / (decimal)pnlPaper.Height, 5);
+                koef = Math.Round((decimal)pgSetPaperW / (decimal)pnlPaper.Width, 5);
+                koef2 = Math.Round((decimal)pgSetPaperH / (decimal)pnlPaper.Height, 5);
             }
             Graphics g = e.Graphics;
-            // With GraphicsUnit.Display, printer coordinates are hundredths of an inch, which is
-            // what paperPix values are compared in here.
+            // With GraphicsUnit.Display, printer coordinates are hundredths of an inch, the unit
+            // of pgSetPaperW and pgSetPaperH.
             g.PageUnit = GraphicsUnit.Display;
             // Controls are drawn from the last index to the first. Index 0 is the front-most
             // control, so it is painted last and stays on top, matching the screen.
@@ -1242,7 +1250,8 @@ namespace FreeLayout
                 Size cropImgSize = frmCrop.pbCropSize;
                 frmCrop.Dispose();
                 DialogResult dr = MessageBox.Show(msgs["changeCroppedImg"], this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dr == System.Windows.Forms.DialogResult.Yes)
+                // Without a crop the form hands back the picture's own image; it is kept as it is.
+                if (dr == System.Windows.Forms.DialogResult.Yes && imgCr != selectedPb.Image)
                 {   
                     //change image file on disk
                     if (selectedPb.Image.Tag != null)
@@ -1365,10 +1374,9 @@ namespace FreeLayout
             // If the printer reports only one axis, that value is used for both.
             int dpiX = (pageSet.PrinterResolution.X > 0 ? pageSet.PrinterResolution.X : pageSet.PrinterResolution.Y);
             int dpiY = (pageSet.PrinterResolution.Y > 0 ? pageSet.PrinterResolution.Y : pageSet.PrinterResolution.X);
-            // This is integer division: 827 / 100 gives 8 inches. The sheet is cut to whole inches
-            // before multiplying by DPI.
-            int width1 = pgSetPaperW /100 * dpiX;
-            int height1 = pgSetPaperH / 100 * dpiY;
+            // Hundredths of an inch times DPI / 100: 827 at 200 DPI gives 1654 pixels.
+            int width1 = pgSetPaperW * dpiX / 100;
+            int height1 = pgSetPaperH * dpiY / 100;
             Bitmap bmp;
             // A 24-bit RGB bitmap without alpha keeps memory down at printer resolution; libgdiplus
             // cannot draw on a 16-bit one.
@@ -1388,6 +1396,8 @@ namespace FreeLayout
                 koef2 = Math.Round((decimal)height1 / (decimal)pnlPaper.Height, 5);
             }
             Graphics g = Graphics.FromImage(bmp);
+            // A new bitmap is black; the sheet starts white like the paper.
+            g.Clear(Color.White);
             g.PageUnit = GraphicsUnit.Display;
             for (int idx = pnlPaper.Controls.Count - 1; idx >= 0; idx--)
             {

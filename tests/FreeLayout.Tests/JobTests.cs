@@ -95,7 +95,9 @@ namespace FreeLayout.Tests
             frmLayout frm = UI.Start();
             PictureBox pb = UI.AddPicture(frm, UI.NewPicture());
             Size size = pb.Size;
+            IntPtr handle = pb.Handle;
             UI.Call(frm, "pb_MouseDown", pb, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(handle, pb.Handle);
             Cursor.Position = Paper(frm).PointToScreen(new Point(5 + 38, 5 + 76));
             UI.Call(frm, "timer1_Tick", null, EventArgs.Empty);
             UI.Call(frm, "pb_MouseUp", pb, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -133,11 +135,17 @@ namespace FreeLayout.Tests
         {
             frmLayout frm = UI.Start();
             PictureBox pb = UI.AddPicture(frm, UI.NewPicture());
+            UI.AddPicture(frm, UI.NewPicture());
+            PictureBox other = Paper(frm).Controls.OfType<PictureBox>().Single(p => p != pb);
             string tmp = (string)pb.Image.Tag;
+            Size size = other.Size, file = FileSize((string)other.Image.Tag);
             UI.Select(frm, pb);
             UI.Ctl<Button>(frm, "btnDel").PerformClick();
-            Assert.Empty(Paper(frm).Controls);
+            Assert.Equal(new[] { other }, Paper(frm).Controls.OfType<PictureBox>());
             Assert.False(File.Exists(tmp));
+            UI.Ctl<Button>(frm, "btnRotRight").PerformClick();
+            Assert.Equal(size, other.Size);
+            Assert.Equal(file, FileSize((string)other.Image.Tag));
             UI.Close(frm);
         }
 
@@ -168,6 +176,13 @@ namespace FreeLayout.Tests
             Size cropped = FileSize((string)pb.Image.Tag);
             Assert.InRange(cropped.Width, file.Width / 2 - 1, file.Width / 2 + 1);
             Assert.InRange(cropped.Height, file.Height / 2 - 1, file.Height / 2 + 1);
+
+            size = pb.Size;
+            UI.OnDialog(f => { f.Close(); return true; });
+            UI.OnDialog(f => UI.Click(f, "Yes"));
+            UI.Ctl<Button>(frm, "btnCrop").PerformClick();
+            Assert.Equal(size, pb.Size);
+            Assert.Equal(cropped, FileSize((string)pb.Image.Tag));
 
             frmCrop crop = new frmCrop { imgCrop = new Bitmap(100, 100) };
             crop.Show();

@@ -85,13 +85,14 @@ namespace FreeLayout.Tests
             return pic;
         }
 
-        /// <summary>Adds the picture through the open button, at page size A6.</summary>
-        public static PictureBox AddPicture(frmLayout frm, string path, bool white2Transp = false)
+        /// <summary>Adds the picture through the open button, at page size A6 unless another
+        /// index of the dialog's A0-A6 list is given.</summary>
+        public static PictureBox AddPicture(frmLayout frm, string path, bool white2Transp = false, int format = 6)
         {
             AnswerFile(path);
             OnDialog(f =>
             {
-                Ctl<ComboBox>(f, "cmbFormats").SelectedIndex = 6;
+                Ctl<ComboBox>(f, "cmbFormats").SelectedIndex = format;
                 Ctl<CheckBox>(f, "chbWhite2Transp").Checked = white2Transp;
                 f.Close();
                 return true;
@@ -108,12 +109,15 @@ namespace FreeLayout.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Selects a picture as a left click does.</summary>
+        /// <summary>Selects a picture as a left click does: under Mono, Click comes before MouseUp.
+        /// The paints of the windows that the border change makes anew pass before the next step.</summary>
         public static void Select(frmLayout frm, PictureBox pb)
         {
             MouseEventArgs left = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
             Call(frm, "pb_MouseDown", pb, left);
+            Call(frm, "pb_Click", pb, EventArgs.Empty);
             Call(frm, "pb_MouseUp", pb, left);
+            Application.DoEvents();
         }
 
         /// <summary>Clicks the button with this text anywhere in a dialog.</summary>
