@@ -35,6 +35,7 @@ namespace FreeLayout
                 }
                 posY += wtxtsize.Height*2;
             }
+            wmfont.Dispose(); wmbrush.Dispose();
         }//koniec makeWm();
 
 

@@ -83,10 +83,11 @@ namespace FreeLayout
             pdf2img.ResolutionY = pdf2img.ResolutionX;
             pdf2img.FitPage = chbFitPg.Checked;
             // The form closes whether or not conversion succeeded; a failure only shows a message
-            // first.
+            // first. OK tells the caller that the page files are there to read.
             bool converted = pdf2img.Convert(pdfName1, targetFname1);
             if (!converted)
                 MessageBox.Show(msgs["pdfproblem"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else DialogResult = DialogResult.OK;
             Close();
             // Reset after Close, so it also covers the error message path.
             Cursor.Current = Cursors.Default;

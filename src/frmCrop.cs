@@ -190,6 +190,7 @@ namespace FreeLayout
             // Crops change only pbxCrop.Image; the caller gets the result through imgCrop after
             // the form closes.
             img = pbxCrop.Image;
+            g.Dispose();
         }
     }
 }

@@ -119,10 +119,11 @@ namespace FreeLayout
             try
             {
                 // int.Parse throws on empty or non-numeric text, and the empty catch then keeps
-                // the saved size and pgFormat. Each valid edit is saved at once.
+                // the saved size and pgFormat. Each valid edit is saved at once; it becomes the page
+                // size only while the user entry is picked, not when Load fills the boxes.
                 Properties.Settings.Default.userFormat = new Size(int.Parse(tbXuser.Text), int.Parse(tbYuser.Text));
                 Properties.Settings.Default.Save();
-                pgFormat = Properties.Settings.Default.userFormat;
+                if (cmbFormats.SelectedIndex == cmbFormats.Items.Count - 1) pgFormat = Properties.Settings.Default.userFormat;
             }
             catch
             {

@@ -586,12 +586,14 @@ namespace FreeLayout
                         frmCPO.ShowDialog();
                         dpiXimg = frmCPO.imgResolut;
                         dpiYimg = dpiXimg;
-                        if (Directory.Exists(dirFoPdf))
+                        // Only a finished conversion is read, and only its page files: the PDF's name,
+                        // the page number and .png. Other PNGs in the folder are the user's own.
+                        if (frmCPO.DialogResult == DialogResult.OK && Directory.Exists(dirFoPdf))
                         {
                             pdfImgs = Directory.GetFiles(dirFoPdf, fileFoPdf + "*" + dontTouchMeExt);
                             string errMessag = "";
                             foreach (string pdfImg in pdfImgs)
-                                if (!string.IsNullOrEmpty(pdfImg)) 
+                                if (int.TryParse(Path.GetFileNameWithoutExtension(pdfImg).Substring(fileFoPdf.Length), System.Globalization.NumberStyles.None, null, out int pageNr)) 
                                 {
                                     try { getDisplayImg(pdfImg, true); }
                                     catch (Exception ex) { errMessag += msgs["pdfproblem"] + " " + pdfImg + " (" + ex.Message + ").\n"; }
@@ -675,6 +677,7 @@ namespace FreeLayout
             {
                 g.DrawLine(p, 0, i * lineHeight, pnlPaper.Width, i * lineHeight);
             }
+            p.Dispose();
         }
 
         private void setFormSize()
@@ -870,11 +873,12 @@ namespace FreeLayout
                 if (selectedPb.Image.Tag != null)
                 {
                     string saveFileName = selectedPb.Image.Tag.ToString();
-                    // The file is reloaded, rotated and saved as PNG under the same name. A
-                    // failure there leaves the display rotated but the file not.
+                    // The file is read into memory, so it is not held open, then rotated and saved
+                    // as PNG under the same name. A failure there leaves the display rotated but the
+                    // file not.
                     if (File.Exists(saveFileName))
             {
-                        Image img1 = Image.FromFile(saveFileName);
+                        Image img1 = Image.FromStream(new MemoryStream(File.ReadAllBytes(saveFileName)));
                         try { img1.RotateFlip(RotateFlipType.Rotate90FlipNone); img1.Save(saveFileName, ImageFormat.Png); }
                         catch { MessageBox.Show(msgs["outOFMemory"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }                        
                         img1.Dispose();
@@ -897,7 +901,7 @@ namespace FreeLayout
                     string saveFileName = selectedPb.Image.Tag.ToString().Replace(dontDeleFile, "");
                     if (File.Exists(saveFileName))
                     {
-                        Image img1 = Image.FromFile(saveFileName);
+                        Image img1 = Image.FromStream(new MemoryStream(File.ReadAllBytes(saveFileName)));
                         try { img1.RotateFlip(RotateFlipType.Rotate270FlipNone); img1.Save(saveFileName, ImageFormat.Png); }
                         catch { MessageBox.Show(msgs["outOFMemory"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
                         img1.Dispose();
@@ -963,7 +967,7 @@ namespace FreeLayout
             printDocument1.PrinterSettings = printSet;
             printDocument1.DefaultPageSettings = pageSet;
             try { printDocument1.Print(); }
-            catch{ }
+            catch (Exception ex) { MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
@@ -1045,8 +1049,8 @@ namespace FreeLayout
             }
             List<Image> imgList = new List<Image>();
             List<Rectangle> rectList = new List<Rectangle>();
-            // imgList only gets an entry when the file exists, but rectList always does. exPdf
-            // pairs the two lists by position.
+            // exPdf pairs the two lists by position, so a rectangle is only added with its image;
+            // a picture without a file is left out, as in print.
             foreach (PictureBox pb1 in pnlPaper.Controls)
             {
                 if (pb1.Image.Tag != null)
@@ -1061,9 +1065,9 @@ namespace FreeLayout
                 Rectangle rectFoDraw = new Rectangle();
                 rectFoDraw.X = (int)Math.Round(pb1.Left * koef, 0);
                 rectFoDraw.Y = (int)Math.Round(pb1.Top * koef2, 0);
-                rectFoDraw.Width = (int)Math.Round(pb1.Width * koef2, 0);
+                rectFoDraw.Width = (int)Math.Round(pb1.Width * koef, 0);
                 rectFoDraw.Height = (int)Math.Round(pb1.Height * koef2, 0);
-                rectList.Add(rectFoDraw);
+                if (rectList.Count < imgList.Count) rectList.Add(rectFoDraw);
             }
             clsExpPdf exPdf = new clsExpPdf();
             
@@ -1083,11 +1087,10 @@ namespace FreeLayout
                 }
                 
                 bool retV = exPdf.createPdf(imgList, rectList, sizePDF);
-                // Images loaded from the temp files are disposed after createPdf returns, whether
-                // or not it succeeded.
-                foreach (Image img1 in imgList) img1.Dispose();
                 if (!retV) { MessageBox.Show(msgs["cantwrite"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);}
             }
+            // Images loaded from the temp files are disposed whether or not the export ran.
+            foreach (Image img1 in imgList) img1.Dispose();
         }
 
         private void btnImgExp_Click(object sender, EventArgs e)
@@ -1280,6 +1283,8 @@ namespace FreeLayout
                             catch (Exception ex) { MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
                         }
                         else MessageBox.Show(msgs["setRectangleError"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // Also on the refused and failed paths, so the file is not left locked.
+                        bmp.Dispose();
                     }
                     selectedPb.Image.Dispose();
                     // Tag is read after Dispose and moved onto the cropped image, so the box keeps
@@ -1409,7 +1414,7 @@ namespace FreeLayout
                         Rectangle rectFoDraw = new Rectangle();
                         rectFoDraw.X = (int)Math.Round(pb1.Left * koef, 0);
                         rectFoDraw.Y = (int)Math.Round(pb1.Top * koef2, 0);
-                        rectFoDraw.Width = (int)Math.Round(pb1.Width * koef2, 0);
+                        rectFoDraw.Width = (int)Math.Round(pb1.Width * koef, 0);
                         rectFoDraw.Height = (int)Math.Round(pb1.Height * koef2, 0);
                         if (pb1.Image.Tag != null)
                         {
@@ -1444,6 +1449,7 @@ namespace FreeLayout
             sfd.Filter = "(PNG)|*" + tmpExt;
             sfd.InitialDirectory = initPath;
             if (sfd.ShowDialog() == DialogResult.OK) bmp.Save(sfd.FileName, ImageFormat.Png); 
+            g.Dispose(); bmp.Dispose(); sfd.Dispose();
 
             }
 

@@ -40,6 +40,24 @@ namespace FreeLayout.Tests
             Assert.True(File.Exists(Path.Combine(dir, "doc1.png")));
             Assert.True(File.Exists(Path.Combine(dir, "doc2.png")));
             Assert.False(File.Exists(Path.Combine(dir, "doc3.png")));
+
+            // Through the open button only a finished conversion's pages are placed; the user's
+            // own PNG beside the PDF stays.
+            string own = Path.Combine(dir, "doc-1.png");
+            File.Copy(UI.NewPicture(), own);
+            frmLayout lay = UI.Start();
+            Control.ControlCollection paper = UI.Ctl<Panel>(lay, "pnlPaper").Controls;
+            UI.Ctl<OpenFileDialog>(lay, "openFileDialog1").FilterIndex = 2;
+            UI.AnswerFile(pdf);
+            UI.OnDialog(f => { f.Close(); return true; });
+            UI.Ctl<Button>(lay, "btnSubor").PerformClick();
+            Assert.Empty(paper);
+            UI.AnswerFile(pdf);
+            UI.OnDialog(f => UI.Click(f, "Read"));
+            UI.Ctl<Button>(lay, "btnSubor").PerformClick();
+            Assert.Equal(2, paper.Count);
+            UI.Close(lay);
+            Assert.True(File.Exists(own));
         }
 
         [Fact]

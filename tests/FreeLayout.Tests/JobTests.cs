@@ -75,6 +75,12 @@ namespace FreeLayout.Tests
             Assert.Equal(0, bmp.GetPixel(bmp.Width - 2, bmp.Height - 2).A);
             Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(2, 2).ToArgb());
             UI.Close(frm);
+
+            // The dialog hands back the size it shows: A0 before any other choice.
+            frmImgOpt opt = new frmImgOpt();
+            opt.Show();
+            Assert.Equal(new Size(840, 1188), opt.pageFormat);
+            UI.Close(opt);
         }
 
         [Fact]

@@ -66,7 +66,12 @@ namespace FreeLayout.Tests
         {
             string pic = UI.NewPicture(), pdf = Path.Combine(Path.GetDirectoryName(pic), "sheet.pdf");
             frmLayout frm = UI.Start();
-            UI.AddPicture(frm, pic);
+            PictureBox pb = UI.AddPicture(frm, pic);
+            // A second paste has no file of its own and is left out of the export.
+            UI.Select(frm, pb);
+            UI.Ctl<ToolStripMenuItem>(frm, "copyToolStripMenuItem").PerformClick();
+            UI.Ctl<ToolStripMenuItem>(frm, "pasteToolStripMenuItem").PerformClick();
+            UI.Ctl<ToolStripMenuItem>(frm, "pasteToolStripMenuItem").PerformClick();
             UI.AnswerFile(pdf);
             UI.Ctl<Button>(frm, "btnPdfExp").PerformClick();
             PdfDocument doc = PdfReader.Open(pdf, PdfDocumentOpenMode.Import);
