@@ -654,8 +654,8 @@ namespace FreeLayout
                 else pnlPaper.Size = new Size((int)(paperPixX * scaleP), (int)(paperPixY * scaleP)); 
             changeControls();
             string msg1, msgPortraitLand;
-            // Hundredths of an inch to mm: value / 100 * 25.4, so 827 becomes 210 mm.
-            msg1 = ", " + Math.Round((decimal)pgSetPaperW / 100 * (decimal)25.4, 0) + " mm x " + Math.Round((decimal)pgSetPaperH / 100 * (decimal)25.4, 0) + " mm";
+            // Hundredths of an inch to mm: value / 100 * inch2mm (25.4), so 827 becomes 210 mm.
+            msg1 = ", " + Math.Round((decimal)pgSetPaperW / 100 * clsConst.inch2mm, 0) + " mm x " + Math.Round((decimal)pgSetPaperH / 100 * clsConst.inch2mm, 0) + " mm";
             msgPortraitLand = ", " + msgs["orientation"]+ " " + (pageSet.Landscape ? msgs["landscape"] : msgs["portrait"]);
             lblPaper.Text = msgs["paper"] + pageSet.PaperSize.PaperName + msg1 + msgPortraitLand;
             pnlPaper.Invalidate();
@@ -1111,10 +1111,10 @@ namespace FreeLayout
                 decimal koef1 = Math.Round((decimal)(pageSet.Landscape ? paperPixY : paperPixX) / pnlPaper.Width, 5);
                 decimal koef2 = Math.Round((decimal)(pageSet.Landscape ? paperPixX : paperPixY) / pnlPaper.Height, 5);
                 // Pixels at 100 % divided by display DPI are inches; times 25.4 gives millimetres.
-                int newLeft = (int)Math.Round(selectedPb.Left * koef1 / (decimal)dpiXdisp * (decimal)25.4, 0);
-                int newTop = (int)Math.Round(selectedPb.Top * koef2 / (decimal)dpiYdisp * (decimal)25.4, 0);
-                int newWidth = (int)Math.Round(selectedPb.Width * koef1 / (decimal)dpiXdisp * (decimal)25.4, 0);
-                int newHeight = (int)Math.Round(selectedPb.Height * koef2 / (decimal)dpiXdisp * (decimal)25.4, 0);
+                int newLeft = (int)Math.Round(selectedPb.Left * koef1 / (decimal)dpiXdisp * clsConst.inch2mm, 0);
+                int newTop = (int)Math.Round(selectedPb.Top * koef2 / (decimal)dpiYdisp * clsConst.inch2mm, 0);
+                int newWidth = (int)Math.Round(selectedPb.Width * koef1 / (decimal)dpiXdisp * clsConst.inch2mm, 0);
+                int newHeight = (int)Math.Round(selectedPb.Height * koef2 / (decimal)dpiXdisp * clsConst.inch2mm, 0);
                 tbLocation.Text = string.Format("{0}, {1}", newLeft, newTop);
                 tbSize.Text = string.Format("{0}, {1}", newWidth, newHeight);
             }
@@ -1341,9 +1341,9 @@ namespace FreeLayout
                     catch { MessageBox.Show(msgs["errTransp"], this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error); }
                 }
                 Size pageFormat = frmImgOpt.pageFormat;
-                // 0.0393701 converts mm to inches. Example: 100 mm at 96 DPI gives 377 px.
-                width = (int)(dpiX * pageFormat.Width * 0.0393701f);
-                height = (int)(dpiY * pageFormat.Height * 0.0393701f);
+                // mm2inch converts mm to inches. Example: 100 mm at 96 DPI gives 377 px.
+                width = (int)(dpiX * pageFormat.Width * clsConst.mm2inch);
+                height = (int)(dpiY * pageFormat.Height * clsConst.mm2inch);
             }
             Bitmap bmp = new Bitmap(width, height);
             bmp.SetResolution(dpiX, dpiY);
@@ -1464,8 +1464,8 @@ namespace FreeLayout
         private void drawGrid(Graphics g, Size sizeBackgr, Point pntBack)
         {
             const int grX = 148, grY = 105;
-            float xLinePos = grX * 0.0393701f * dpiXdisp; //148 mm
-            float yLinePos = grY * 0.0393701f * dpiYdisp;//105 mm 
+            float xLinePos = grX * clsConst.mm2inch * dpiXdisp; //148 mm
+            float yLinePos = grY * clsConst.mm2inch * dpiYdisp;//105 mm 
             Pen p1 = new Pen(System.Drawing.Color.Black);
             for (int i = 0, lineCnt = 0; lineCnt < sizeBackgr.Width / xLinePos; lineCnt++)
             {//vertical
