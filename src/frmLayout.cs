@@ -593,7 +593,7 @@ namespace FreeLayout
                             pdfImgs = Directory.GetFiles(dirFoPdf, fileFoPdf + "*" + dontTouchMeExt);
                             string errMessag = "";
                             foreach (string pdfImg in pdfImgs)
-                                if (int.TryParse(Path.GetFileNameWithoutExtension(pdfImg).Substring(fileFoPdf.Length), System.Globalization.NumberStyles.None, null, out int pageNr)) 
+                                if (int.TryParse(Path.GetFileNameWithoutExtension(pdfImg).Substring(fileFoPdf.Length), System.Globalization.NumberStyles.None, null, out _)) 
                                 {
                                     try { getDisplayImg(pdfImg, true); }
                                     catch (Exception ex) { errMessag += msgs["pdfproblem"] + " " + pdfImg + " (" + ex.Message + ").\n"; }
@@ -735,7 +735,7 @@ namespace FreeLayout
                 // The panel and every picture are scaled by new zoom / old zoom, never rebuilt
                 // from paper size. Example: 100 to 150 gives 1.5. Rounding errors build up over
                 // repeated changes.
-                float koef01 = Convert.ToSingle(actualZoomNew / actualZoom);
+                float koef01 = actualZoomNew / actualZoom;
                 actualZoom = actualZoomNew;
                 pnlPaper.Size = new Size((int)(pnlPaper.Width * koef01), (int)(pnlPaper.Height * koef01));
 
@@ -1058,8 +1058,7 @@ namespace FreeLayout
                     string imgFile = pb1.Image.Tag.ToString();
                     if (File.Exists(imgFile))
                     {
-                        Image img1 = Image.FromFile(imgFile);
-                        imgList.Add(img1);
+                        imgList.Add(Image.FromFile(imgFile));
                     }
                 }
                 Rectangle rectFoDraw = new Rectangle();
@@ -1302,7 +1301,6 @@ namespace FreeLayout
         }
         private void callRgstr()
         {
-            string dt1 = FreeLayout.Properties.Settings.Default.RegC;
             frmRegistr frmReg2 = new frmRegistr(2);
             frmReg2.ShowDialog();
         }
@@ -1318,8 +1316,6 @@ namespace FreeLayout
 
         private void getDisplayImg(string fName, bool isPdf)
         {
-            float dpiX = dpiXdisp, dpiY = dpiYdisp;
-            Color colTransp = Color.Empty;
             float koefPanel = Convert.ToSingle(cmbZoom.SelectedItem) / 100;
 
             Bitmap img = new Bitmap(fName);
@@ -1328,8 +1324,8 @@ namespace FreeLayout
             {
                 // PDF page images are rescaled from the conversion DPI chosen in frmConvPdfOpt to
                 // display DPI. Example: 200 DPI to 96 DPI halves and then some, plus 4 px.
-                width = (int)(dpiX / dpiXimg * img.Width + 4);//+4, for better display quality
-                height = (int)(dpiY / dpiYimg * img.Height + 4);
+                width = (int)(dpiXdisp / dpiXimg * img.Width + 4);//+4, for better display quality
+                height = (int)(dpiYdisp / dpiYimg * img.Height + 4);
             }
             else 
             {
@@ -1342,11 +1338,11 @@ namespace FreeLayout
                 }
                 Size pageFormat = frmImgOpt.pageFormat;
                 // mm2inch converts mm to inches. Example: 100 mm at 96 DPI gives 377 px.
-                width = (int)(dpiX * pageFormat.Width * clsConst.mm2inch);
-                height = (int)(dpiY * pageFormat.Height * clsConst.mm2inch);
+                width = (int)(dpiXdisp * pageFormat.Width * clsConst.mm2inch);
+                height = (int)(dpiYdisp * pageFormat.Height * clsConst.mm2inch);
             }
             Bitmap bmp = new Bitmap(width, height);
-            bmp.SetResolution(dpiX, dpiY);
+            bmp.SetResolution(dpiXdisp, dpiYdisp);
             Graphics gfx = Graphics.FromImage(bmp);
             gfx.InterpolationMode = InterpolationMode.HighQualityBilinear;
             try
@@ -1355,10 +1351,9 @@ namespace FreeLayout
                 //pbCreate
                     int newWidth = (int)Math.Round(bmp.Width * koefPanel, 0);
                     int newHeight = (int)Math.Round(bmp.Height * koefPanel);
-                    Size size1 = new Size(newWidth, newHeight);
                     // pbIndex is raised in createPictBox, so every box and its temp file get a new
                     // number.
-                    PictureBox pb1 = createPictBox("pctBox" + pbIndex, size1, newLocation);
+                    PictureBox pb1 = createPictBox("pctBox" + pbIndex, new Size(newWidth, newHeight), newLocation);
                     pb1.Image = bmp;
                     string fileName = getTmpFileName(fName, pb1.Name);
                     // A PDF page image is moved to the temp name, and Dispose comes first to
@@ -1457,8 +1452,7 @@ namespace FreeLayout
         {
             // Temp files are placed next to the source. They are named prefix + box name + .png,
             // so every box maps to one file.
-            string ret1 = Path.Combine(Path.GetDirectoryName(name), tmpPrefix + pbxName + tmpExt);
-            return ret1;
+            return Path.Combine(Path.GetDirectoryName(name), tmpPrefix + pbxName + tmpExt);
         }
 
         private void drawGrid(Graphics g, Size sizeBackgr, Point pntBack)
