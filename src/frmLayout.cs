@@ -577,12 +577,12 @@ namespace FreeLayout
                         getDisplayImg(openFileDialog1.FileName, false);
                         break;
                     case 2: //PDF
-                        string dontTouchMeExt = ".png";
+                        string pdfImgExt = ".png";
                         string dirFoPdf = Path.GetDirectoryName(openFileDialog1.FileName);
                         string fileFoPdf = Path.GetFileNameWithoutExtension(openFileDialog1.FileName);
-                        string savedPDF = Path.Combine(dirFoPdf, fileFoPdf + dontTouchMeExt);
+                        string pdfImgName = Path.Combine(dirFoPdf, fileFoPdf + pdfImgExt);
 
-                        frmConvPdfOpt frmCPO = new frmConvPdfOpt(openFileDialog1.FileName, savedPDF);
+                        frmConvPdfOpt frmCPO = new frmConvPdfOpt(openFileDialog1.FileName, pdfImgName);
                         frmCPO.ShowDialog();
                         dpiXimg = frmCPO.imgResolut;
                         dpiYimg = dpiXimg;
@@ -590,7 +590,7 @@ namespace FreeLayout
                         // the page number and .png. Other PNGs in the folder are the user's own.
                         if (frmCPO.DialogResult == DialogResult.OK && Directory.Exists(dirFoPdf))
                         {
-                            pdfImgs = Directory.GetFiles(dirFoPdf, fileFoPdf + "*" + dontTouchMeExt);
+                            pdfImgs = Directory.GetFiles(dirFoPdf, fileFoPdf + "*" + pdfImgExt);
                             string errMessag = "";
                             foreach (string pdfImg in pdfImgs)
                                 if (int.TryParse(Path.GetFileNameWithoutExtension(pdfImg).Substring(fileFoPdf.Length), System.Globalization.NumberStyles.None, null, out _)) 
