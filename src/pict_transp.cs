@@ -1,7 +1,0 @@
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.Windows.Forms;
-
-namespace FreeLayout
-{
-}
