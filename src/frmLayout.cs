@@ -1053,20 +1053,20 @@ namespace FreeLayout
             // a picture without a file is left out, as in print.
             foreach (PictureBox pb1 in pnlPaper.Controls)
             {
+                Rectangle rectFoDraw = new Rectangle();
+                rectFoDraw.X = (int)Math.Round(pb1.Left * koef, 0);
+                rectFoDraw.Y = (int)Math.Round(pb1.Top * koef2, 0);
+                rectFoDraw.Width = (int)Math.Round(pb1.Width * koef, 0);
+                rectFoDraw.Height = (int)Math.Round(pb1.Height * koef2, 0);
                 if (pb1.Image.Tag != null)
                 {
                     string imgFile = pb1.Image.Tag.ToString();
                     if (File.Exists(imgFile))
                     {
                         imgList.Add(Image.FromFile(imgFile));
+                        rectList.Add(rectFoDraw);
                     }
                 }
-                Rectangle rectFoDraw = new Rectangle();
-                rectFoDraw.X = (int)Math.Round(pb1.Left * koef, 0);
-                rectFoDraw.Y = (int)Math.Round(pb1.Top * koef2, 0);
-                rectFoDraw.Width = (int)Math.Round(pb1.Width * koef, 0);
-                rectFoDraw.Height = (int)Math.Round(pb1.Height * koef2, 0);
-                if (rectList.Count < imgList.Count) rectList.Add(rectFoDraw);
             }
             clsExpPdf exPdf = new clsExpPdf();
             
